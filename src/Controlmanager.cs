@@ -174,6 +174,7 @@ public class Controlmanager : MonoBehaviour {
         // This must come after the unlock checks so they test the level just finished, not the
         // next one.
         PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
+        level_selection.levelselected = PlayerPrefs.GetInt("level");
         Time.timeScale = 1;
         AudioListener.volume = 1;
         // timeScale and volume are restored before loading because both are global and were

@@ -14,7 +14,7 @@ public class Levels : MonoBehaviour {
     /// <summary>
     /// Static, so the chosen number outlasts the scene load.
     /// </summary>
-    public static int levelnum;
+    public static int levelnum { get => level_selection.levelselected; set => level_selection.levelselected = value; }
 
     /// <summary>
     /// Set true only by levels 1, 2 and 16 to 25. Levels 3 to 15 leave it at its previous value.

@@ -12,6 +12,7 @@ public class GameTests
     {
         File.Delete("PlayerPrefs.txt");
         mainUI.is_music = mainUI.isNotShowAdd = false;
+        level_selection.levelselected = 0;
         Console.SetOut(output);
     }
 
@@ -176,6 +177,25 @@ public class GameTests
         Play(9);
         AssertStart(9, "Env2", "Env1", new Vector3(-58.804f, 0.42f, 134.727f), -90);
         Assert.False(Active("Pln"));
+    }
+
+    [Fact]
+    public void LevelsPanelPickReachesGameplay()
+    {
+        Program.Boot();
+        Run("click Levels.level5", "wait 1");
+        AssertStart(5, "Env1", "Env2", new Vector3(11.59f, 0.536f, 4.186457f), -90);
+    }
+
+    [Fact]
+    public void ControlmanagerNextUnlocksAndPlaysTheNextLevel()
+    {
+        Program.Boot();
+        Run("click Levels.level7", "wait 1", "click Controlmanager.Next", "wait 1");
+        Assert.Contains("level8=unlocked", File.ReadAllLines("PlayerPrefs.txt"));
+        Assert.Equal(8, PlayerPrefs.GetInt("level"));
+        Assert.True(Active("Level8"));
+        Assert.False(Active("Level7"));
     }
 
     [Fact]
