@@ -44,7 +44,7 @@ public class Controlmanager : MonoBehaviour {
     {
 
         r = true;
-        Application.LoadLevel(1);
+        Application.LoadLevel(2);
         Time.timeScale = 1;
         AudioListener.volume = 1;
     }

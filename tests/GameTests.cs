@@ -287,6 +287,19 @@ public class GameTests
     }
 
     [Fact]
+    public void ControlmanagerRestartReloadsTheSameLevel()
+    {
+        Play(3);
+        Run("click Controlmanager.Pause", "click Controlmanager.Restart", "wait 11.9");
+        Assert.True(Active("Loading"));
+        Run("wait 0.2");
+        Assert.Equal(2, Engine.LoadedScene);
+        Assert.False(Active("Loading"));
+        Assert.True(Active("Level3"));
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
     public void HomeWindowAndHomeReturnToMain()
     {
         Play(1);
