@@ -15,7 +15,7 @@ public class stayenim : MonoBehaviour {
 	/// <summary>
 	/// Makes the Player-tagged Rigidbody non-kinematic so physics moves it again.
 	/// </summary>
-	public void OntriggerStay(Collider other){
+	public void OnTriggerStay(Collider other){
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = false;
 	}
 }

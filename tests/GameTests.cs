@@ -251,6 +251,16 @@ public class GameTests
         Assert.True(Active("Light"));
     }
 
+    [Fact]
+    public void ZoneFreesAKinematicCar()
+    {
+        Play(1);
+        var body = Obj("Car").GetComponent<Rigidbody>();
+        body.isKinematic = true;
+        Run("stay Zone");
+        Assert.False(body.isKinematic);
+    }
+
     [Theory]
     [InlineData("CanvasScript")]
     [InlineData("Controlmanager")]
