@@ -48,6 +48,7 @@ public class CanvasScript : MonoBehaviour {
     {
         Time.timeScale = 1;
         AudioListener.volume = 1;
+        AudioListener.pause = false;
         pause.SetActive(true);
         Pausepanel.SetActive(false);
         print(

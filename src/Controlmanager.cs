@@ -36,6 +36,7 @@ public class Controlmanager : MonoBehaviour {
     {
         Time.timeScale = 1;
         AudioListener.volume = 1;
+        AudioListener.pause = false;
         Pausepanel.SetActive(false);
 
 

@@ -276,6 +276,7 @@ public class GameTests
         Assert.False(Active("PausePanel"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);
+        Assert.False(AudioListener.pause);
     }
 
     [Fact]
