@@ -75,6 +75,7 @@ public class mainUI : MonoBehaviour
 	}
 
 	void showAdd(){
+		AndroidUnity.Instance.ShowAd ();
 	}
 
   

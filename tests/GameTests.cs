@@ -39,7 +39,11 @@ public class GameTests
         Program.Boot();
         Assert.Equal(1, Engine.LoadedScene);
         Assert.True(Active("Loading"));
-        Run("wait 2.9");
+        Run("wait 0.9");
+        Assert.DoesNotContain("Ad shown", output.ToString());
+        Run("wait 0.2");
+        Assert.Contains("Ad shown", output.ToString());
+        Run("wait 1.8");
         Assert.False(Active("MainMenu"));
         Run("wait 0.2");
         Assert.True(Active("MainMenu"));
@@ -340,6 +344,9 @@ public class GameTests
         Assert.True(Active("LevelSelection"));
         Assert.False(Active("Loading"));
         Assert.False(Active("MainMenu"));
+        var before = output.ToString().Length;
+        Run("wait 3");
+        Assert.DoesNotContain("Ad shown", output.ToString()[before..]);
     }
 
     [Fact]
