@@ -132,7 +132,6 @@ namespace UnityEngine
     public class Component
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
