@@ -141,7 +141,7 @@ public static class Program
         Obj("Finish", tag: "complete").AddComponent<BoxCollider>();
         Obj("Gate", tag: "collide").AddComponent<BoxCollider>();
         var trig = Obj("Trig");
-        trig.AddComponent<Animator>().enabled = false;
+        trig.AddComponent<Animator>();
         var cub3 = Obj("Cub3");
         cub3.AddComponent<Animator>().enabled = false;
         var barrier = Obj("Barrier");

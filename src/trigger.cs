@@ -70,7 +70,7 @@ public class trigger : MonoBehaviour
 		
 		if (other.gameObject.tag == "collide") {
 
-			if (trig.GetComponent<Animator> ().enabled = true) {
+			if (trig.GetComponent<Animator> ().enabled == true) {
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = false;
 			}
 			Cub3.GetComponent<Animator> ().enabled = true;

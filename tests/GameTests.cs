@@ -245,12 +245,16 @@ public class GameTests
         var body = Obj("Car").GetComponent<Rigidbody>();
         body.isKinematic = true;
         Run("stay Gate");
-        Assert.True(Obj("Trig").GetComponent<Animator>().enabled);
         Assert.True(Obj("Cub3").GetComponent<Animator>().enabled);
         Assert.False(body.isKinematic);
         Run("click trigger.falseanim");
         Assert.False(Obj("Trig").GetComponent<Animator>().enabled);
         Assert.False(Obj("Cub3").GetComponent<Animator>().enabled);
+        // With Trig's animation stopped, the gate no longer frees the car.
+        body.isKinematic = true;
+        Run("stay Gate");
+        Assert.False(Obj("Trig").GetComponent<Animator>().enabled);
+        Assert.True(body.isKinematic);
         Run("hit Barrier");
         Assert.True(Active("Light"));
     }
