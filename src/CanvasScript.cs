@@ -104,6 +104,7 @@ public class CanvasScript : MonoBehaviour {
         BackMain_Window.SetActive(false);
         r = false;
         loading.SetActive(true);
+        Time.timeScale = 1;
         Invoke("homead", 0.5f);
 
         print(
@@ -113,6 +114,7 @@ public class CanvasScript : MonoBehaviour {
     public void homead()
     {
         Application.LoadLevel(1);
+        AudioListener.volume = 1;
 
               
     }
@@ -120,6 +122,7 @@ public class CanvasScript : MonoBehaviour {
     {
         mainUI.isNotShowAdd = true;
         Application.LoadLevel(1);
+        AudioListener.volume = 1;
 
         print(
             "nextbanner");

@@ -63,6 +63,8 @@ public class Controlmanager : MonoBehaviour {
     {
         r = false;
         Application.LoadLevel("Main");
+        Time.timeScale = 1;
+        AudioListener.volume = 1;
     }
     /// <summary>
     /// Unlocks the level after the current one, then advances the counter and reloads gameplay.

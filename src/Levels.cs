@@ -44,8 +44,7 @@ public class Levels : MonoBehaviour {
         // The loading panel is activated before the async load starts so it stays visible while
         // the scene loads.
         load.SetActive(true);
-        // timeScale is global. Controlmanager.Home loads the menu without resetting it, so a
-        // paused 0.1 could otherwise carry into gameplay.
+        // timeScale is global, so a paused 0.1 could otherwise carry into gameplay.
         Time.timeScale = 1;
         // "level" is the counter Controlmanager.Next reads to choose which key to unlock before
         // incrementing it.

@@ -326,28 +326,32 @@ public class GameTests
         Assert.True(Active("BackMainWindow"));
         Run("click CanvasScript.CloseBackMain");
         Assert.False(Active("BackMainWindow"));
-        Run("click CanvasScript.Home", "wait 0.4");
+        Run("click CanvasScript.Pause", "click CanvasScript.Home", "wait 0.4");
         Assert.True(Active("Loading"));
         Assert.Equal(2, Engine.LoadedScene);
         Run("wait 0.2");
         Assert.Equal(1, Engine.LoadedScene);
+        Assert.Equal(1, AudioListener.volume);
 
         Play(1);
-        Run("click Controlmanager.Home");
+        Run("click Controlmanager.Pause", "click Controlmanager.Home");
         Assert.Equal(1, Engine.LoadedScene);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
     public void NextGoesToLevelSelectionAfterTwelveSeconds()
     {
         Play(1);
-        Run("click CanvasScript.Next", "wait 11.9");
+        Run("click CanvasScript.Pause", "click CanvasScript.Next", "wait 11.9");
         Assert.Equal(2, Engine.LoadedScene);
         Run("wait 0.2");
         Assert.Equal(1, Engine.LoadedScene);
         Assert.True(Active("LevelSelection"));
         Assert.False(Active("Loading"));
         Assert.False(Active("MainMenu"));
+        Assert.Equal(1, AudioListener.volume);
         var before = output.ToString().Length;
         Run("wait 3");
         Assert.DoesNotContain("Ad shown", output.ToString()[before..]);
