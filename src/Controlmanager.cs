@@ -68,7 +68,8 @@ public class Controlmanager : MonoBehaviour {
     }
     /// <summary>
     /// Unlocks the level after the current one, then advances the counter and reloads gameplay.
-    /// Example: "level" is 7, so "level8" is set to "unlocked" and "level" becomes 8.
+    /// Example: "level" is 7, so "level8" is set to "unlocked", HighestLevel rises to 7 if it was
+    /// lower, and "level" becomes 8.
     /// </summary>
     public void Next()
     {
@@ -172,6 +173,11 @@ public class Controlmanager : MonoBehaviour {
         if (PlayerPrefs.GetInt("level") == 24)
         {
             PlayerPrefs.SetString("level25", "unlocked");
+        }
+        // level_selection locks by HighestLevel, which only rises, as in LevelUnlock.
+        if (PlayerPrefs.GetInt("level") > PlayerPrefs.GetInt("HighestLevel"))
+        {
+            PlayerPrefs.SetInt("HighestLevel", PlayerPrefs.GetInt("level"));
         }
         loding.SetActive(true);
         // This must come after the unlock checks so they test the level just finished, not the

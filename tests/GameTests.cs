@@ -198,8 +198,13 @@ public class GameTests
         Run("click Levels.level7", "wait 1", "click Controlmanager.Next", "wait 1");
         Assert.Contains("level8=unlocked", File.ReadAllLines("PlayerPrefs.txt"));
         Assert.Equal(8, PlayerPrefs.GetInt("level"));
+        Assert.Equal(7, PlayerPrefs.GetInt("HighestLevel"));
         Assert.True(Active("Level8"));
         Assert.False(Active("Level7"));
+
+        PlayerPrefs.SetInt("HighestLevel", 20);
+        Run("click Controlmanager.Next", "wait 1");
+        Assert.Equal(20, PlayerPrefs.GetInt("HighestLevel"));
     }
 
     [Fact]
