@@ -19,7 +19,7 @@ public class level_selection : MonoBehaviour
 	public GameObject Areyousure;
 	public Transform[] Tbutton;
 	public int num;
-	private int hlA1;
+	private int highestLevel;
 	private int hlA2;
 	private int hlA3;
 	private int hlA4;
@@ -37,8 +37,8 @@ public class level_selection : MonoBehaviour
 
 		// An unsaved HighestLevel reads as 0, which locks every button. With HighestLevel 3,
 		// buttons 0 to 2 stay open and 3 to 23 are locked.
-		hlA1=PlayerPrefs.GetInt ("HighestLevel");
-		for (int i = hlA1; i < 24; i++) {
+		highestLevel=PlayerPrefs.GetInt ("HighestLevel");
+		for (int i = highestLevel; i < 24; i++) {
 			
 			button [i].GetComponent<Button> ().interactable = false;
 			button2 [i].SetActive (true);
@@ -90,12 +90,12 @@ public class level_selection : MonoBehaviour
 		// SelectLevel is written before the progress check, so it is saved even when no load
 		// starts.
 		PlayerPrefs.SetInt ("SelectLevel",num);
-		hlA1=PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel=PlayerPrefs.GetInt ("HighestLevel");
 	
 
 		// The static field keeps its value across the scene load.
 		levelselected = num;
-		if (hlA1 >= num-1) {
+		if (highestLevel >= num-1) {
 			common ();
 		}
 
