@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// The steering mode is written to the shared RCC_Settings instance. abc records the choice: 1
-/// wheel, 2 tilt, 3 neither.
+/// The steering mode is written to the shared RCC_Settings instance. steeringMode records the
+/// choice: 1 wheel, 2 tilt, 3 neither.
 /// </summary>
 public class ChangeControl : MonoBehaviour {
 
     public static int ChangeControll;
-    public static int abc;
+    public static int steeringMode;
     /// <summary>
-    /// Start always resets to steering-wheel input, whatever abc holds.
+    /// Start always resets to steering-wheel input, whatever steeringMode holds.
     /// </summary>
     void Start () {
         RCC_Settings.Instance.useAccelerometerForSteering = false;
@@ -26,18 +26,18 @@ public class ChangeControl : MonoBehaviour {
     {
         RCC_Settings.Instance.useAccelerometerForSteering = false;
         RCC_Settings.Instance.useSteeringWheelForSteering = true;
-        abc = 1;
+        steeringMode = 1;
     }
     public void Tillt()
     {
         RCC_Settings.Instance.useAccelerometerForSteering = true;
         RCC_Settings.Instance.useSteeringWheelForSteering = false;
-        abc = 2;
+        steeringMode = 2;
     }
     public void RightLeft()
     {
         RCC_Settings.Instance.useAccelerometerForSteering = false;
         RCC_Settings.Instance.useSteeringWheelForSteering = false;
-        abc = 3;
+        steeringMode = 3;
     }
 }

@@ -369,14 +369,14 @@ public class GameTests
         Run("click ChangeControl.Tillt");
         Assert.True(RCC_Settings.Instance.useAccelerometerForSteering);
         Assert.False(RCC_Settings.Instance.useSteeringWheelForSteering);
-        Assert.Equal(2, ChangeControl.abc);
+        Assert.Equal(2, ChangeControl.steeringMode);
         Run("click ChangeControl.RightLeft");
         Assert.False(RCC_Settings.Instance.useAccelerometerForSteering);
         Assert.False(RCC_Settings.Instance.useSteeringWheelForSteering);
-        Assert.Equal(3, ChangeControl.abc);
+        Assert.Equal(3, ChangeControl.steeringMode);
         Run("click ChangeControl.Stering");
         Assert.True(RCC_Settings.Instance.useSteeringWheelForSteering);
-        Assert.Equal(1, ChangeControl.abc);
+        Assert.Equal(1, ChangeControl.steeringMode);
     }
 
     [Fact]
