@@ -264,7 +264,7 @@ public class level_selection : MonoBehaviour
 		// Hide the picker and show loading before the delayed scene load.
 		level_sel.SetActive (false);
 		loading.SetActive (true);
-		StartCoroutine (Loadnext ());
+		StartCoroutine (loadNextAfterWait ());
 	}
 
 	void loadNext(){
@@ -272,7 +272,7 @@ public class level_selection : MonoBehaviour
 		PlayerPrefs.GetInt ("SelectLevel");
 		Application.LoadLevel (2);
 	}
-	IEnumerator Loadnext()
+	IEnumerator loadNextAfterWait()
 	{
 		// Two 2-second waits give about 4 seconds of loading screen, in scaled time.
 		yield return new WaitForSeconds (2f);
